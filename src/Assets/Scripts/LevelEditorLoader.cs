@@ -1,0 +1,12 @@
+using UnityEngine;
+
+public class LevelEditorLoader : MonoBehaviour {
+
+	void Start () {
+		
+	}
+	
+	void Update () {
+		
+	}
+}
