@@ -8,14 +8,13 @@ public class Program
 
     static void Main()
     {
-        Register();
-        Engine.Start("Welcome");
+        Start();
         string line;
         while ((line = System.Console.ReadLine()) != null)
             System.Console.WriteLine(Command(line));
     }
 
-    public static void Register()
+    public static void Start()
     {
         Engine.Register("Welcome", Welcome);
         Engine.Register("Tutorial", () => Level(0));
@@ -31,6 +30,8 @@ public class Program
         });
         Engine.Register("Win", () => Part<PracticeMode>("Practice Mode"));
         Engine.Register("LevelEditor", LevelEditor);
+        Engine.Start("Welcome");
+        Engine.Frame();
     }
 
     public static string Command(string line)

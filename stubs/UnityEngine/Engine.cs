@@ -9,6 +9,7 @@ namespace UnityEngine
         internal static List<GameObject> kept = new List<GameObject>();
         internal static List<GameObject> scene = new List<GameObject>();
         internal static List<Object> doomed = new List<Object>();
+        static HashSet<(Collider, Collider)> touching = new HashSet<(Collider, Collider)>();
         internal static Dictionary<string, System.Action> scenes = new Dictionary<string, System.Action>();
         internal static string active = "";
         internal static string next;
@@ -107,14 +108,14 @@ namespace UnityEngine
         static void Move()
         {
             List<GameObject> all = Active();
+            HashSet<(Collider, Collider)> now = new HashSet<(Collider, Collider)>();
             foreach (GameObject g in all)
             {
                 Rigidbody body = g.GetComponent<Rigidbody>();
                 if (!body)
                     continue;
                 Transform t = g.transform;
-                Vector3 from = t.position;
-                Vector3 below = from + new Vector3(0, -t.localScale.y / 2 - 0.01f, 0);
+                Vector3 below = t.position + new Vector3(0, -t.localScale.y / 2 - 0.01f, 0);
                 if (all.Exists(o => o != g && o.GetComponent<Collider>() && !o.GetComponent<Collider>().isTrigger && o.GetComponent<Collider>().Overlaps(below, Vector3.zero)))
                     body.velocity.y = System.Math.Max(body.velocity.y, 0);
                 else
@@ -124,13 +125,14 @@ namespace UnityEngine
                 foreach (GameObject o in all)
                 {
                     Collider other = o.GetComponent<Collider>();
-                    if (own && o != g && other && other.isTrigger && other.Overlaps(t.position, t.localScale) && !other.Overlaps(from, t.localScale))
+                    if (own && o != g && other && other.isTrigger && other.Overlaps(t.position, t.localScale) && now.Add((own, other)) && !touching.Contains((own, other)))
                     {
                         g.SendAll("OnTriggerEnter", other);
                         o.SendAll("OnTriggerEnter", own);
                     }
                 }
             }
+            touching = now;
         }
     }
 
