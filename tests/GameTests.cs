@@ -136,7 +136,7 @@ public class GameTests
     public void Portal0SendsTheBallToPortal1()
     {
         Engine.Start("Level3");
-        Run(Wave[0], Wave[1], Wave[2], "wait 10");
+        Run("press Return", "wait 3", "release Return", "wait 10");
         Assert.Equal(100, Position("Sphere").z);
         Assert.True(Position("Sphere").x > 550);
     }
