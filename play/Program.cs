@@ -155,9 +155,10 @@ public class Program
         }
         for (int id = 0; portals && id < 2; id++)
         {
-            GameObject portal = Make("Portal", 550, 5, id == 0 ? 245 : 100, 1);
+            float z = id == 0 ? 245 : 100;
+            GameObject portal = Make("Portal", 550, 5, z, 1);
             portal.AddComponent<PortalParentScript>().PortalID = id;
-            GameObject cube = Make("Cube", 550, 5, id == 0 ? 245 : 100, 40);
+            GameObject cube = Make("Cube", 550, 5, z, 40);
             cube.transform.parent = portal.transform;
             cube.AddComponent<PortalCubeScript>();
             cube.AddComponent<Collider>().isTrigger = true;

@@ -67,8 +67,9 @@ namespace UnityEngine
                 string name = next;
                 next = null;
                 Load(name);
+                int index = new List<string>(scenes.Keys).IndexOf(name);
                 foreach (MonoBehaviour b in Object.FindObjectsOfType<MonoBehaviour>())
-                    b.Send("OnLevelWasLoaded", new List<string>(scenes.Keys).IndexOf(name));
+                    b.Send("OnLevelWasLoaded", index);
             }
         }
 
