@@ -12,7 +12,6 @@ public class ziel : MonoBehaviour {
         SphereScript[] Ball = FindObjectsOfType<SphereScript>();
         for (int i = 0; i < Ball.Length; i++)
         {
-            float Abstand = Mathf.Abs(Ball[i].gameObject.transform.position.x - transform.position.x) + Mathf.Abs(Ball[i].gameObject.transform.position.z - transform.position.z);
             if(Mathf.Abs(Ball[i].gameObject.transform.position.x - transform.position.x) < 25)
                 if(Mathf.Abs(Ball[i].gameObject.transform.position.z - transform.position.z) < 25)
                     Destroy(Ball[i].gameObject);
