@@ -1,7 +1,7 @@
 using UnityEngine;
 
 public class SphereScript : MonoBehaviour {
-    public Vector3 Startpunkt = new Vector3(0, 0, 0);
+    public Vector3 Startpunkt = Vector3.zero;
 
     void Start () {
         Startpunkt = transform.position;
@@ -28,7 +28,7 @@ public class SphereScript : MonoBehaviour {
             Vector3 Partikel = Particles[i].gameObject.transform.position;
             if (Mathf.Abs(Vector3.Distance(Partikel, new Vector3(transform.position.x, 1, transform.position.z)) - Particles[i].time * Particles[i].startSpeed) < 5)
             {
-                Vector3 Normale = new Vector3(1 * (transform.position.x - Particles[i].gameObject.transform.position.x), 0, 1 * (transform.position.z - Particles[i].gameObject.transform.position.z));
+                Vector3 Normale = new Vector3(transform.position.x - Particles[i].gameObject.transform.position.x, 0, transform.position.z - Particles[i].gameObject.transform.position.z);
                 Normale = (Normale / Mathf.Sqrt(Normale.x * Normale.x + Normale.z * Normale.z)) * Particles[i].startSpeed * 5;
 
                 gameObject.GetComponent<Rigidbody>().AddForce(Normale, ForceMode.Impulse);
