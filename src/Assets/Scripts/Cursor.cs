@@ -18,13 +18,13 @@ public class Cursor : MonoBehaviour {
         }
         if(Input.GetKey(KeyCode.W) || Input.GetKey(KeyCode.UpArrow))
         {
-            transform.Translate(new Vector3(0, 0, Vector3.up.y * 1000 * time));
+            transform.Translate(Vector3.forward * 1000 * time);
             if (transform.position.z > 470)
                 transform.position = new Vector3(transform.position.x, 15, 470);
         }
         if(Input.GetKey(KeyCode.S) || Input.GetKey(KeyCode.DownArrow))
         {
-            transform.Translate(new Vector3(0, 0, Vector3.down.y * 1000 * time));
+            transform.Translate(Vector3.back * 1000 * time);
             if (transform.position.z < 20)
                 transform.position = new Vector3(transform.position.x, 15, 20);
         }
