@@ -4,7 +4,7 @@ using UnityEngine.SceneManagement;
 public class WaveGenerator : MonoBehaviour {
     public Transform Welle;
     public Vector3[] Positionen;
-    public float StartSpeed;
+    public float StartTime;
     private bool Clicked = false;
 
     void Update () {
@@ -13,7 +13,7 @@ public class WaveGenerator : MonoBehaviour {
             if (!Clicked)
             {
                 Clicked = true;
-                StartSpeed = Time.timeSinceLevelLoad;
+                StartTime = Time.timeSinceLevelLoad;
             }
         }
         else
@@ -21,20 +21,20 @@ public class WaveGenerator : MonoBehaviour {
             if(Clicked)
             {
                 Clicked = false;
-                System.Array.Resize<Vector3>(ref Positionen, Positionen.Length + 1);
+                System.Array.Resize(ref Positionen, Positionen.Length + 1);
                 Positionen[Positionen.Length - 1] = GameObject.Find("Cursor").transform.position;
-                SpawnWave(Time.timeSinceLevelLoad - StartSpeed);
+                SpawnWave(Time.timeSinceLevelLoad - StartTime);
                 if (GameObject.Find("Score") && SceneManager.GetActiveScene().name != "Tutorial")
                     GameObject.Find("Score").GetComponent<Score>().Wert -= 100;
             }
         }
 	}
 
-    void SpawnWave(float Speed)
+    void SpawnWave(float HoldTime)
     {
-        GameObject Sphere = Instantiate(Welle.gameObject);
-        Sphere.transform.position = Positionen[Positionen.Length - 1];
-        Sphere.GetComponent<ParticleSystem>().startSpeed = Speed * 10;
-        Sphere.GetComponent<ParticleSystem>().startLifetime = Speed * 15;
+        GameObject Wave = Instantiate(Welle.gameObject);
+        Wave.transform.position = Positionen[Positionen.Length - 1];
+        Wave.GetComponent<ParticleSystem>().startSpeed = HoldTime * 10;
+        Wave.GetComponent<ParticleSystem>().startLifetime = HoldTime * 15;
     }
 }
