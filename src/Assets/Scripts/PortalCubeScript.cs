@@ -20,9 +20,9 @@ public class PortalCubeScript : MonoBehaviour {
             {
                 if (FindObjectsOfType<PortalParentScript>()[i].PortalID == PortalID + 1)
                 {
-                    GameObject Part = FindObjectsOfType<PortalParentScript>()[i].gameObject;
+                    GameObject Target = FindObjectsOfType<PortalParentScript>()[i].gameObject;
 
-                    other.gameObject.transform.position = Part.transform.position + new Vector3(0, 11, 0);
+                    other.gameObject.transform.position = Target.transform.position + new Vector3(0, 11, 0);
                 }
             }
         }
