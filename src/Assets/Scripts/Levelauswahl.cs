@@ -5,6 +5,6 @@ using UnityEngine.UI;
 public class Levelauswahl : MonoBehaviour {
     public void Waehlen()
     {
-        GameObject.Find("Practice Mode").GetComponent<PracticeMode>().Practice(transform.GetComponent<Button>().transform.FindChild("Text").GetComponent<Text>().text);
+        GameObject.Find("Practice Mode").GetComponent<PracticeMode>().Practice(transform.FindChild("Text").GetComponent<Text>().text);
     }
 }
