@@ -28,7 +28,7 @@ public class SphereScript : MonoBehaviour {
             Vector3 Partikel = Particles[i].gameObject.transform.position;
             if (Mathf.Abs(Vector3.Distance(Partikel, new Vector3(transform.position.x, 1, transform.position.z)) - Particles[i].time * Particles[i].startSpeed) < 5)
             {
-                Vector3 Normale = new Vector3(transform.position.x - Particles[i].gameObject.transform.position.x, 0, transform.position.z - Particles[i].gameObject.transform.position.z);
+                Vector3 Normale = new Vector3(transform.position.x - Partikel.x, 0, transform.position.z - Partikel.z);
                 Normale = (Normale / Mathf.Sqrt(Normale.x * Normale.x + Normale.z * Normale.z)) * Particles[i].startSpeed * 5;
 
                 gameObject.GetComponent<Rigidbody>().AddForce(Normale, ForceMode.Impulse);
